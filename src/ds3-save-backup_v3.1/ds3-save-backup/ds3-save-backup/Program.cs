@@ -51,6 +51,8 @@ namespace Darksouls3Backup
 
                 copyProcess.Start();
                 copyProcess.WaitForExit();
+                if (copyProcess.ExitCode != 0)
+                    throw new Exception();
 
                 Process.Start(osRootDirectory + @"\DS3Backup");
                 
